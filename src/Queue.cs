@@ -17,6 +17,7 @@ namespace BriteRia
 		public bool CancelTriggert = false;
 		public bool PauseTriggert = false;
 		QueueForm MyQueueForm;
+		ProgressForm MyProgressForm;
 		private Thread newThread = null;
 
 		/// <summary>
@@ -119,7 +120,11 @@ namespace BriteRia
 							MyQueueForm.RefreshGrid();
 							break;
 						case QueueEntry.QueueEntryType.copy:
+							MyProgressForm = new ProgressForm();
+							MyProgressForm.SumSize = myQueueItem.Size;
+							MyProgressForm.Show();
 							TryCopy(myQueueItem);
+							MyProgressForm.Close();
 							myQueueItem.ProgressPercent = 100;
 							MyQueueForm.RefreshGrid();
 							break;
@@ -221,6 +226,7 @@ namespace BriteRia
 			if (myFileInfo.Exists)
 			{
 				myQueueEntry.ProgressPercent = 0;
+				MyProgressForm.FilePath = fromPath;
 				Application.DoEvents();
 				FileStream sourceStream = myFileInfo.OpenRead();
 				FileStream destinationStream = sourceStream;
@@ -288,12 +294,17 @@ namespace BriteRia
 
 					copledBytes = copledBytes + countToRead;
 					myQueueEntry.BytesCopied += countToRead;
+					MyProgressForm.UpdateProgress(sourceStream.Length, copledBytes, myQueueEntry.BytesCopied);
+					if (MyProgressForm.Canceled)
+					{
+						CancelTriggert = true;
+					}
 
 					int formerProgress = myQueueEntry.ProgressPercent;
 					// The percentage covers the whole entry, not this file. With a Size of 4 MB
 					// and 1 MB copied, it is 25. The form repaints only when the whole percent
 					// changes.
-					myQueueEntry.ProgressPercent = Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
 					if (formerProgress != myQueueEntry.ProgressPercent)
 					{
 						MyQueueForm.Refresh();
@@ -524,7 +535,7 @@ namespace BriteRia
 					// rather than rising file by file.
 					myQueueEntry.BytesCopied += Folder.GetFolderSize(toPath + new DirectoryInfo(fromPath).Name);
 
-					myQueueEntry.ProgressPercent = Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
 
 					MyQueueForm.Refresh();
 
@@ -614,7 +625,7 @@ namespace BriteRia
 						myQueueEntry.BytesCopied += countToRead;
 
 						int formerProgress = myQueueEntry.ProgressPercent;
-						myQueueEntry.ProgressPercent = Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+						myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
 						
 						Application.DoEvents();
 
@@ -639,7 +650,7 @@ namespace BriteRia
 
 					myQueueEntry.BytesCopied += new FileInfo(toPath + myFileInfo.Name).Length;
 
-					myQueueEntry.ProgressPercent = Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
 					MyQueueForm.Refresh();
 				}
 
