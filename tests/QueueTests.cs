@@ -1,0 +1,235 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BriteRia.Tests
+{
+	/// <summary>
+	/// Each job runs as the program joins it: entries in a Queue, worked by its thread with the
+	/// queue window open. One class, so the tests run one after the other.
+	/// </summary>
+	public class QueueTests : IDisposable
+	{
+		string MyFolder = Path.Combine(Path.GetTempPath(), "BriteRiaTests", Guid.NewGuid().ToString());
+
+		public void Dispose()
+		{
+			Directory.Delete(MyFolder, true);
+		}
+
+		string NewFolder(string name)
+		{
+			return Directory.CreateDirectory(Path.Combine(MyFolder, name)).FullName;
+		}
+
+		static void WaitFor(Func<bool> done)
+		{
+			for (int i = 0; i < 1200 && !done(); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			Assert.True(done());
+		}
+
+		static T WaitForForm<T>() where T : Form
+		{
+			T form = null;
+			WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault()) != null);
+			return form;
+		}
+
+		/// <summary>
+		/// Clicks a button of a form on the form's own thread, as a user would.
+		/// </summary>
+		static void Click(Form form, string buttonName)
+		{
+			form.Invoke(new MethodInvoker(((Button)form.Controls[buttonName]).PerformClick));
+		}
+
+		/// <summary>
+		/// Raises a control's event, such as OnKeyDown, as the user's key or mouse would.
+		/// </summary>
+		static void Raise(Control control, string onEvent, EventArgs e)
+		{
+			control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+		}
+
+		static Queue Work(params QueueEntry[] entries)
+		{
+			Queue queue = new Queue();
+			foreach (QueueEntry item in entries)
+			{
+				queue.Add(item);
+			}
+			queue.WorkQueue();
+			WaitFor(() => queue.Count == 0 && !Application.OpenForms.OfType<QueueForm>().Any());
+			return queue;
+		}
+
+		[Fact]
+		public void MainForm_MovesTheFocusedListsSelectionIntoTheOtherListsFolder()
+		{
+			string left = NewFolder("left"), right = NewFolder("right");
+			File.WriteAllText(Path.Combine(right, "a.txt"), "a");
+			using (MainForm form = new MainForm())
+			{
+				form.Show();
+				ListBox leftListBox = (ListBox)form.Controls["leftListBox"], rightListBox = (ListBox)form.Controls["rightListBox"];
+				foreach (string name in new[] { "left", "right" })
+				{
+					TextBox pathTextBox = (TextBox)form.Controls[name + "PathTextBox"];
+					pathTextBox.Text = Path.Combine(MyFolder, name);
+					Raise(pathTextBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+				}
+				Assert.Empty(leftListBox.Items);
+
+				Raise(rightListBox, "OnEnter", EventArgs.Empty);
+				rightListBox.SelectedIndex = 0;
+				((Button)form.Controls["moveButton"]).PerformClick();
+
+				WaitFor(() => leftListBox.Items.Count == 1 && rightListBox.Items.Count == 0);
+				Assert.Equal("a", File.ReadAllText(Path.Combine(left, "a.txt")));
+			}
+		}
+
+		[Fact]
+		public void Copy_Folder_CopiesItsTreeAndCountsAllItsBytes()
+		{
+			string from = NewFolder("from"), to = NewFolder("to");
+			Directory.CreateDirectory(Path.Combine(from, "sub"));
+			File.WriteAllBytes(Path.Combine(from, "big.bin"), Enumerable.Range(0, 300 * 1024).Select(i => (byte)i).ToArray());
+			File.WriteAllText(Path.Combine(from, "sub", "small.txt"), "small");
+			QueueEntry entry = new QueueEntry(QueueEntry.QueueEntryType.copy, from, to + Path.DirectorySeparatorChar);
+
+			Work(entry);
+
+			Assert.Equal(File.ReadAllBytes(Path.Combine(from, "big.bin")), File.ReadAllBytes(Path.Combine(to, "from", "big.bin")));
+			Assert.Equal("small", File.ReadAllText(Path.Combine(to, "from", "sub", "small.txt")));
+			Assert.Equal(entry.Size, entry.BytesCopied);
+		}
+
+		[Fact]
+		public void Move_FileAndFolder_LeaveTheSourceForTheTarget()
+		{
+			string from = NewFolder("from"), to = NewFolder("to") + Path.DirectorySeparatorChar;
+			File.WriteAllText(Path.Combine(from, "a.txt"), "a");
+			string folder = NewFolder(Path.Combine("from", "folder"));
+			File.WriteAllText(Path.Combine(folder, "b.txt"), "bb");
+			QueueEntry folderEntry = new QueueEntry(QueueEntry.QueueEntryType.move, folder, to);
+
+			Work(new QueueEntry(QueueEntry.QueueEntryType.move, Path.Combine(from, "a.txt"), to), folderEntry);
+
+			Assert.Empty(Directory.GetFileSystemEntries(from));
+			Assert.Equal("a", File.ReadAllText(to + "a.txt"));
+			Assert.Equal("bb", File.ReadAllText(Path.Combine(to, "folder", "b.txt")));
+			Assert.Equal(2, folderEntry.BytesCopied);
+		}
+
+		[Fact]
+		public void Delete_MovesTheFolderIntoTheBinWithItsTrashInfo()
+		{
+			string bin = NewFolder("data");
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", bin);
+			string folder = NewFolder("folder");
+			File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
+
+			Work(new QueueEntry(QueueEntry.QueueEntryType.delete, folder, null));
+
+			Assert.False(Directory.Exists(folder));
+			Assert.Equal("a", File.ReadAllText(Path.Combine(bin, "Trash", "files", "folder", "a.txt")));
+			Assert.Contains("Path=" + folder + "\n", File.ReadAllText(Path.Combine(bin, "Trash", "info", "folder.trashinfo")));
+		}
+
+		[Fact]
+		public void PermanentlyDelete_RemovesTheWholeTree()
+		{
+			string folder = NewFolder("folder");
+			File.WriteAllText(NewFolder(Path.Combine("folder", "sub")) + "/a.txt", "a");
+			File.WriteAllText(Path.Combine(folder, "b.txt"), "b");
+
+			Work(new QueueEntry(QueueEntry.QueueEntryType.permanently_delete, folder, null));
+
+			Assert.False(Directory.Exists(folder));
+		}
+
+		/// <summary>
+		/// Empty entries have a Size of 0, the base of their percentage.
+		/// </summary>
+		[Fact]
+		public void CopyAndMove_EmptyFileAndFolder_CompleteWithoutError()
+		{
+			string from = NewFolder("from"), to = NewFolder("to") + Path.DirectorySeparatorChar;
+			File.WriteAllText(Path.Combine(from, "copied.txt"), "");
+			File.WriteAllText(Path.Combine(from, "moved.txt"), "");
+			NewFolder(Path.Combine("from", "folder"));
+
+			Work(new QueueEntry(QueueEntry.QueueEntryType.copy, Path.Combine(from, "copied.txt"), to),
+				new QueueEntry(QueueEntry.QueueEntryType.move, Path.Combine(from, "moved.txt"), to),
+				new QueueEntry(QueueEntry.QueueEntryType.move, Path.Combine(from, "folder"), to));
+
+			Assert.Equal(new[] { "copied.txt", "folder", "moved.txt" }, Directory.GetFileSystemEntries(to).Select(Path.GetFileName).OrderBy(name => name));
+			Assert.Equal(new[] { "copied.txt" }, Directory.GetFileSystemEntries(from).Select(Path.GetFileName));
+		}
+
+		/// <summary>
+		/// Starts the copy of a large file; the caller stops it.
+		/// </summary>
+		Queue StartLargeCopy(out QueueEntry entry, out string source, out string target)
+		{
+			source = Path.Combine(NewFolder("from"), "large.bin");
+			target = Path.Combine(NewFolder("to"), "large.bin");
+			File.WriteAllBytes(source, new byte[40 * 1024 * 1024]);
+			entry = new QueueEntry(QueueEntry.QueueEntryType.copy, source, Path.GetDirectoryName(target) + Path.DirectorySeparatorChar);
+			Queue queue = new Queue();
+			queue.Add(entry);
+			queue.WorkQueue();
+			return queue;
+		}
+
+		[Fact]
+		public void QueueForm_PauseHoldsTheCopyAndCancelRemovesThePartlyWrittenTarget()
+		{
+			QueueEntry entry;
+			string source, target;
+			Queue queue = StartLargeCopy(out entry, out source, out target);
+			QueueForm queueForm = WaitForForm<QueueForm>();
+
+			// The pause holds once the chunk being copied is written.
+			Click(queueForm, "pauseButton");
+			Thread.Sleep(500);
+			long pausedAt = entry.BytesCopied;
+			Thread.Sleep(500);
+			Assert.Equal(pausedAt, entry.BytesCopied);
+			Assert.True(pausedAt < entry.Size);
+
+			Click(queueForm, "pauseButton");
+			WaitFor(() => entry.BytesCopied > pausedAt);
+			Click(queueForm, "cancelButton");
+
+			WaitFor(() => queue.Count == 0 && !queueForm.Visible);
+			Assert.False(File.Exists(target));
+		}
+
+		[Fact]
+		public void ProgressForm_ShowsTheCopiedFileAndItsCancelEndsTheQueue()
+		{
+			QueueEntry entry;
+			string source, target;
+			Queue queue = StartLargeCopy(out entry, out source, out target);
+			ProgressForm progressForm = WaitForForm<ProgressForm>();
+
+			WaitFor(() => progressForm.BytesSumCopied > 0);
+			Assert.Equal(source, progressForm.FilePath.Replace("\n", ""));
+			Click(progressForm, "cancelButton");
+
+			WaitFor(() => queue.Count == 0 && !Application.OpenForms.OfType<QueueForm>().Any());
+			Assert.False(File.Exists(target));
+			Assert.True(entry.BytesCopied < entry.Size);
+		}
+	}
+}
