@@ -59,7 +59,7 @@ namespace BriteRia.Tests
 			control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 		}
 
-		static Queue Work(params QueueEntry[] entries)
+		static Queue Start(params QueueEntry[] entries)
 		{
 			Queue queue = new Queue();
 			foreach (QueueEntry item in entries)
@@ -67,8 +67,17 @@ namespace BriteRia.Tests
 				queue.Add(item);
 			}
 			queue.WorkQueue();
-			WaitFor(() => queue.Count == 0 && !Application.OpenForms.OfType<QueueForm>().Any());
 			return queue;
+		}
+
+		static void WaitForQueue(Queue queue)
+		{
+			WaitFor(() => queue.Count == 0 && !Application.OpenForms.OfType<QueueForm>().Any());
+		}
+
+		static void Work(params QueueEntry[] entries)
+		{
+			WaitForQueue(Start(entries));
 		}
 
 		[Fact]
@@ -149,7 +158,7 @@ namespace BriteRia.Tests
 		public void PermanentlyDelete_RemovesTheWholeTree()
 		{
 			string folder = NewFolder("folder");
-			File.WriteAllText(NewFolder(Path.Combine("folder", "sub")) + "/a.txt", "a");
+			File.WriteAllText(Path.Combine(NewFolder(Path.Combine("folder", "sub")), "a.txt"), "a");
 			File.WriteAllText(Path.Combine(folder, "b.txt"), "b");
 
 			Work(new QueueEntry(QueueEntry.QueueEntryType.permanently_delete, folder, null));
@@ -177,26 +186,20 @@ namespace BriteRia.Tests
 		}
 
 		/// <summary>
-		/// Starts the copy of a large file; the caller stops it.
+		/// The copy of a large file, large.bin, that the test stops.
 		/// </summary>
-		Queue StartLargeCopy(out QueueEntry entry, out string source, out string target)
+		QueueEntry LargeCopy()
 		{
-			source = Path.Combine(NewFolder("from"), "large.bin");
-			target = Path.Combine(NewFolder("to"), "large.bin");
+			string source = Path.Combine(NewFolder("from"), "large.bin");
 			File.WriteAllBytes(source, new byte[40 * 1024 * 1024]);
-			entry = new QueueEntry(QueueEntry.QueueEntryType.copy, source, Path.GetDirectoryName(target) + Path.DirectorySeparatorChar);
-			Queue queue = new Queue();
-			queue.Add(entry);
-			queue.WorkQueue();
-			return queue;
+			return new QueueEntry(QueueEntry.QueueEntryType.copy, source, NewFolder("to") + Path.DirectorySeparatorChar);
 		}
 
 		[Fact]
 		public void QueueForm_PauseHoldsTheCopyAndCancelRemovesThePartlyWrittenTarget()
 		{
-			QueueEntry entry;
-			string source, target;
-			Queue queue = StartLargeCopy(out entry, out source, out target);
+			QueueEntry entry = LargeCopy();
+			Queue queue = Start(entry);
 			QueueForm queueForm = WaitForForm<QueueForm>();
 
 			// The pause holds once the chunk being copied is written.
@@ -211,24 +214,23 @@ namespace BriteRia.Tests
 			WaitFor(() => entry.BytesCopied > pausedAt);
 			Click(queueForm, "cancelButton");
 
-			WaitFor(() => queue.Count == 0 && !queueForm.Visible);
-			Assert.False(File.Exists(target));
+			WaitForQueue(queue);
+			Assert.False(File.Exists(entry.ToPath + "large.bin"));
 		}
 
 		[Fact]
 		public void ProgressForm_ShowsTheCopiedFileAndItsCancelEndsTheQueue()
 		{
-			QueueEntry entry;
-			string source, target;
-			Queue queue = StartLargeCopy(out entry, out source, out target);
+			QueueEntry entry = LargeCopy();
+			Queue queue = Start(entry);
 			ProgressForm progressForm = WaitForForm<ProgressForm>();
 
 			WaitFor(() => progressForm.BytesSumCopied > 0);
-			Assert.Equal(source, progressForm.FilePath.Replace("\n", ""));
+			Assert.Equal(entry.FromPath, progressForm.FilePath.Replace("\n", ""));
 			Click(progressForm, "cancelButton");
 
-			WaitFor(() => queue.Count == 0 && !Application.OpenForms.OfType<QueueForm>().Any());
-			Assert.False(File.Exists(target));
+			WaitForQueue(queue);
+			Assert.False(File.Exists(entry.ToPath + "large.bin"));
 			Assert.True(entry.BytesCopied < entry.Size);
 		}
 	}
