@@ -231,33 +231,41 @@ namespace BriteRia
 				FileStream sourceStream = myFileInfo.OpenRead();
 				FileStream destinationStream = sourceStream;
 
-				// Source and target are the same file. On Yes, the copy is written next to it with
-				// the prefix "copyOf", so C:\a\x.txt becomes C:\a\copyOfx.txt.
-				if (fromPath == toPath + myFileInfo.Name)
+				try
 				{
-					if (MessageBox.Show(string.Format("File {0} already exits, do you want to make a duplicate?",toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					// Source and target are the same file. On Yes, the copy is written next to it with
+					// the prefix "copyOf", so C:\a\x.txt becomes C:\a\copyOfx.txt.
+					if (fromPath == new FileInfo(toPath + myFileInfo.Name).FullName)
 					{
-						sourceStream.Close();
-						return;
-					}
-					toPath += "copyOf";
-					destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
+						if (MessageBox.Show(string.Format("File {0} already exits, do you want to make a duplicate?",toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+						{
+							sourceStream.Close();
+							return;
+						}
+						toPath += "copyOf";
+						destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
 				
 					
-				}else if (System.IO.File.Exists(toPath + myFileInfo.Name))
-				{
-					if (MessageBox.Show(string.Format("File {0} already exits, overwrite?",toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					}else if (System.IO.File.Exists(toPath + myFileInfo.Name))
 					{
-						sourceStream.Close();
-						return;
+						if (MessageBox.Show(string.Format("File {0} already exits, overwrite?",toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+						{
+							sourceStream.Close();
+							return;
+						}
+						// FileMode.Create truncates the existing file before it is overwritten.
+						destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
 					}
-					// FileMode.Create truncates the existing file before it is overwritten.
-					destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
+					else
+					{
+						// CreateNew throws if the file appeared after the existence check.
+						destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.CreateNew);
+					}
 				}
-				else
+				catch (Exception e)
 				{
-					// CreateNew throws if the file appeared after the existence check.
-					destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.CreateNew);
+					sourceStream.Close();
+					throw;
 				}
 
 				// Chunks are 128 KiB. A smaller file gets a buffer of its exact length, so a
@@ -281,7 +289,7 @@ namespace BriteRia
 				{
 					try
 					{
-						sourceStream.Read(b, 0, countToRead);
+						countToRead = sourceStream.Read(b, 0, countToRead);
 						destinationStream.Write(b, 0, countToRead);
 					}
 					catch (Exception e)
@@ -354,8 +362,7 @@ namespace BriteRia
 					case DialogResult.Abort:
 						return false;
 					case DialogResult.Retry:
-						TryMoveToBin(path);
-						return true;
+						return TryMoveToBin(path);
 					case DialogResult.Ignore:
 						return true;
 					default:
@@ -429,8 +436,7 @@ namespace BriteRia
 					case DialogResult.Abort:
 						return false;
 					case DialogResult.Retry:
-						TryDelete(path);
-						return true;
+						return TryDelete(path);
 					case DialogResult.Ignore:
 						return true;
 					default:
@@ -461,7 +467,8 @@ namespace BriteRia
 						return;
 					}
 
-					if (System.IO.File.Exists(fromPath))
+					// A file moved onto itself is its own target and stays.
+					if (System.IO.File.Exists(fromPath) && fromPath != toPath + myFileInfo.Name)
 					{
 						myFileInfo.IsReadOnly = false;
 						System.IO.File.Delete(fromPath);
@@ -562,32 +569,43 @@ namespace BriteRia
 					FileStream sourceStream = myFileInfo.OpenRead();
 					FileStream destinationStream = sourceStream;
 
-					if (fromPath == toPath + myFileInfo.Name)
+					try
 					{
-						if (MessageBox.Show(string.Format("File {0} already exits, do you want to make a duplicate?", toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+						if (fromPath == toPath + myFileInfo.Name)
 						{
-							sourceStream.Close();
-							// Declining counts as success, so a folder move goes on with the next
-							// file.
-							return true;
-						}
-						toPath += "copyOf";
-						destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
+							if (MessageBox.Show(string.Format("File {0} already exits, do you want to make a duplicate?", toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+							{
+								sourceStream.Close();
+								// Declining counts as success, so a folder move goes on with the next
+								// file.
+								return true;
+							}
+							toPath += "copyOf";
+							destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
 
 
-					}
-					else if (System.IO.File.Exists(toPath + myFileInfo.Name))
-					{
-						if (MessageBox.Show(string.Format("File {0} already exits, overwrite?", toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-						{
-							sourceStream.Close();
-							return true;
 						}
-						destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
+						else if (System.IO.File.Exists(toPath + myFileInfo.Name))
+						{
+							if (MessageBox.Show(string.Format("File {0} already exits, overwrite?", toPath + myFileInfo.Name), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+							{
+								sourceStream.Close();
+								// Declining keeps the source, so TryMove must not delete it.
+								return false;
+							}
+							destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.Create);
+						}
+						else
+						{
+							destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.CreateNew);
+						}
 					}
-					else
+					catch (Exception e)
 					{
-						destinationStream = new FileStream(toPath + myFileInfo.Name, FileMode.CreateNew);
+						sourceStream.Close();
+
+						MessageBox.Show("Error moving: " + fromPath + "\nto: " + toPath + "\nError: " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return false;
 					}
 
 					int countToRead = 32 * 1024 * 4; //128K;
@@ -609,7 +627,7 @@ namespace BriteRia
 					{
 						try
 						{
-							sourceStream.Read(readBytes, 0, countToRead);
+							countToRead = sourceStream.Read(readBytes, 0, countToRead);
 							destinationStream.Write(readBytes, 0, countToRead);
 						}
 						catch (Exception e)
@@ -646,7 +664,15 @@ namespace BriteRia
 				}
                 else
                 {
-					System.IO.File.Move(fromPath, toPath + myFileInfo.Name);
+					try
+					{
+						System.IO.File.Move(fromPath, toPath + myFileInfo.Name);
+					}
+					catch (Exception e)
+					{
+						MessageBox.Show("Error moving: " + fromPath + "\nto: " + toPath + "\nError: " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return false;
+					}
 
 					myQueueEntry.BytesCopied += new FileInfo(toPath + myFileInfo.Name).Length;
 

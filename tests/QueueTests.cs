@@ -36,10 +36,10 @@ namespace BriteRia.Tests
 			Assert.True(done());
 		}
 
-		static T WaitForForm<T>() where T : Form
+		static T WaitForForm<T>(Func<T, bool> which = null) where T : Form
 		{
 			T form = null;
-			WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault()) != null);
+			WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(which ?? (any => true))) != null);
 			return form;
 		}
 
@@ -122,6 +122,24 @@ namespace BriteRia.Tests
 			Assert.Equal(entry.Size, entry.BytesCopied);
 		}
 
+		/// <summary>
+		/// The folder's files are their own targets, so Yes writes a duplicate of each.
+		/// </summary>
+		[Fact]
+		public void Copy_FolderIntoItsOwnFolder_WritesDuplicates()
+		{
+			string folder = NewFolder("folder");
+			File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
+			Queue queue = Start(new QueueEntry(QueueEntry.QueueEntryType.copy, folder, MyFolder + Path.DirectorySeparatorChar));
+
+			Form question = WaitForForm<Form>(form => form.Text == "File exists");
+			question.Invoke(new MethodInvoker(() => question.DialogResult = DialogResult.Yes));
+
+			WaitForQueue(queue);
+			Assert.Equal("a", File.ReadAllText(Path.Combine(folder, "a.txt")));
+			Assert.Equal("a", File.ReadAllText(Path.Combine(folder, "copyOfa.txt")));
+		}
+
 		[Fact]
 		public void Move_FileAndFolder_LeaveTheSourceForTheTarget()
 		{
@@ -137,6 +155,27 @@ namespace BriteRia.Tests
 			Assert.Equal("a", File.ReadAllText(to + "a.txt"));
 			Assert.Equal("bb", File.ReadAllText(Path.Combine(to, "folder", "b.txt")));
 			Assert.Equal(2, folderEntry.BytesCopied);
+		}
+
+		/// <summary>
+		/// A file of the same name at the target is reported, and a file moved into its own folder
+		/// stays.
+		/// </summary>
+		[Fact]
+		public void Move_OntoAnExistingFileOrItself_LosesNoFile()
+		{
+			string from = NewFolder("from"), to = NewFolder("to") + Path.DirectorySeparatorChar;
+			File.WriteAllText(Path.Combine(from, "a.txt"), "from");
+			File.WriteAllText(to + "a.txt", "to");
+			Queue queue = Start(new QueueEntry(QueueEntry.QueueEntryType.move, Path.Combine(from, "a.txt"), to),
+				new QueueEntry(QueueEntry.QueueEntryType.move, to + "a.txt", to));
+
+			Form errorBox = WaitForForm<Form>(form => form.Text == "Error");
+			errorBox.Invoke(new MethodInvoker(errorBox.Close));
+
+			WaitForQueue(queue);
+			Assert.Equal("from", File.ReadAllText(Path.Combine(from, "a.txt")));
+			Assert.Equal("to", File.ReadAllText(to + "a.txt"));
 		}
 
 		[Fact]
