@@ -46,22 +46,22 @@ namespace BriteRia
 			// With a zero file size nothing is updated, so the file bar never divides by zero.
 			if (FileSize > 0)
 			{
-				if (Convert.ToInt32(BytesFileCopied * (100.0m / (decimal)FileSize)) > 100)
+				if (Convert.ToInt32(BytesFileCopied * (100.0m / FileSize)) > 100)
 				{
 					fileProgressBar.Value = 100;
 				}
 				else
 				{
-					fileProgressBar.Value = Convert.ToInt32(BytesFileCopied * (100.0m / (decimal)FileSize));
+					fileProgressBar.Value = Convert.ToInt32(BytesFileCopied * (100.0m / FileSize));
 				}
 
-				if (Convert.ToInt32(BytesSumCopied * (100.0m / (decimal)SumSize)) > 100)
+				if (Convert.ToInt32(BytesSumCopied * (100.0m / SumSize)) > 100)
 				{
 					progressProgressBar.Value = 100;
 				}
 				else
 				{
-					progressProgressBar.Value = Convert.ToInt32(BytesSumCopied * (100.0m / (decimal)SumSize));
+					progressProgressBar.Value = Convert.ToInt32(BytesSumCopied * (100.0m / SumSize));
 				}
 
 				
@@ -69,15 +69,15 @@ namespace BriteRia
 				// Elapsed time is held as a DateTime so the label can format it as HH:mm:ss.
 				DateTime timeElapsed = new DateTime(DateTime.Now.Ticks - StartedDialogAt.Ticks);
 
-				if (Convert.ToInt32(BytesSumCopied * (100.0m / (decimal)SumSize))>0)
+				if (Convert.ToInt32(BytesSumCopied * (100.0m / SumSize))>0)
 				{
 					// This is the total expected duration, not the time left: 30 s elapsed at 25 %
 					// gives 120 s.
-					DateTime estimatedTime = new DateTime((timeElapsed.Ticks * 100) / Convert.ToInt32(BytesSumCopied * (100.0m / (decimal)SumSize)));
+					DateTime estimatedTime = new DateTime((timeElapsed.Ticks * 100) / Convert.ToInt32(BytesSumCopied * (100.0m / SumSize)));
 
 					// Ticks are 100 ns, so 10,000,000 make a second; 52,428,800 bytes in 10 s
 					// gives 5.00 MB/s.
-					decimal dataRate = Math.Round(((decimal)BytesSumCopied / 1024.0m / 1024.0m) / ((decimal)timeElapsed.Ticks / 10000000.0m),2);
+					decimal dataRate = Math.Round((BytesSumCopied / 1024.0m / 1024.0m) / ((decimal)timeElapsed.Ticks / TimeSpan.TicksPerSecond),2);
 					
 					dataRateLabel.Text = String.Format("{0:#0.00} MB/S - estimated  time: {1:HH:mm:ss} - time elapsed: {2:HH:mm:ss}", dataRate, estimatedTime, timeElapsed);
 					Application.DoEvents();

@@ -75,8 +75,7 @@ namespace BriteRia
 
 		private void StartThread()
 		{
-			ThreadStart thStart = new ThreadStart(this.WorkQueue2);
-			newThread = new Thread(thStart);
+			newThread = new Thread(this.WorkQueue2);
 			newThread.Start();
 		}
 		private void WorkQueue2()
@@ -312,7 +311,7 @@ namespace BriteRia
 					// The percentage covers the whole entry, not this file. With a Size of 4 MB
 					// and 1 MB copied, it is 25. The form repaints only when the whole percent
 					// changes.
-					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / (myQueueEntry.Size / 100.0m));
 					if (formerProgress != myQueueEntry.ProgressPercent)
 					{
 						MyQueueForm.Refresh();
@@ -542,7 +541,7 @@ namespace BriteRia
 					// rather than rising file by file.
 					myQueueEntry.BytesCopied += Folder.GetFolderSize(toPath + new DirectoryInfo(fromPath).Name);
 
-					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / (myQueueEntry.Size / 100.0m));
 
 					MyQueueForm.Refresh();
 
@@ -643,7 +642,7 @@ namespace BriteRia
 						myQueueEntry.BytesCopied += countToRead;
 
 						int formerProgress = myQueueEntry.ProgressPercent;
-						myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+						myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / (myQueueEntry.Size / 100.0m));
 						
 						Application.DoEvents();
 
@@ -676,7 +675,7 @@ namespace BriteRia
 
 					myQueueEntry.BytesCopied += new FileInfo(toPath + myFileInfo.Name).Length;
 
-					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / ((decimal)myQueueEntry.Size / 100.0m));
+					myQueueEntry.ProgressPercent = myQueueEntry.Size == 0 ? 100 : Convert.ToInt32(myQueueEntry.BytesCopied / (myQueueEntry.Size / 100.0m));
 					MyQueueForm.Refresh();
 				}
 
