@@ -270,26 +270,26 @@ namespace BriteRia
 				// Chunks are 128 KiB. A smaller file gets a buffer of its exact length, so a
 				// 10,000-byte file is read in one step.
 				int countToRead = 32*1024*4; //128K;
-				byte[] b = new byte[1];
+				byte[] readBytes = new byte[1];
 
 				if (countToRead > sourceStream.Length)
 				{
-					b = new byte[sourceStream.Length];
+					readBytes = new byte[sourceStream.Length];
 					countToRead = Convert.ToInt32(sourceStream.Length);
 				}
 				else
 				{
-					b = new byte[countToRead];
+					readBytes = new byte[countToRead];
 				}
 				
-				long copledBytes = 0;
+				long copiedBytes = 0;
 
 				do
 				{
 					try
 					{
-						countToRead = sourceStream.Read(b, 0, countToRead);
-						destinationStream.Write(b, 0, countToRead);
+						countToRead = sourceStream.Read(readBytes, 0, countToRead);
+						destinationStream.Write(readBytes, 0, countToRead);
 					}
 					catch (Exception e)
 					{
@@ -299,9 +299,9 @@ namespace BriteRia
 					}
 				
 
-					copledBytes = copledBytes + countToRead;
+					copiedBytes = copiedBytes + countToRead;
 					myQueueEntry.BytesCopied += countToRead;
-					MyProgressForm.UpdateProgress(sourceStream.Length, copledBytes, myQueueEntry.BytesCopied);
+					MyProgressForm.UpdateProgress(sourceStream.Length, copiedBytes, myQueueEntry.BytesCopied);
 					if (MyProgressForm.Canceled)
 					{
 						CancelTriggert = true;
@@ -321,9 +321,9 @@ namespace BriteRia
 
 					// The last chunk shrinks to the remainder. For a 300 KiB file the chunks are
 					// 128, 128, 44 and then 0, which ends the loop.
-					if (copledBytes + countToRead > sourceStream.Length)
+					if (copiedBytes + countToRead > sourceStream.Length)
 					{
-						countToRead = Convert.ToInt32(sourceStream.Length - copledBytes);
+						countToRead = Convert.ToInt32(sourceStream.Length - copiedBytes);
 					}
 
 					while (PauseTriggert && !CancelTriggert)
@@ -620,7 +620,7 @@ namespace BriteRia
 						readBytes = new byte[countToRead];
 					}
 
-					long copledBytes = 0;
+					long copiedBytes = 0;
 
 					do
 					{
@@ -638,7 +638,7 @@ namespace BriteRia
 							return false;
 						}
 
-						copledBytes = copledBytes + countToRead;
+						copiedBytes = copiedBytes + countToRead;
 						myQueueEntry.BytesCopied += countToRead;
 
 						int formerProgress = myQueueEntry.ProgressPercent;
@@ -651,9 +651,9 @@ namespace BriteRia
 							MyQueueForm.Refresh();
 						}
 						
-						if (copledBytes + countToRead > sourceStream.Length)
+						if (copiedBytes + countToRead > sourceStream.Length)
 						{
-							countToRead = Convert.ToInt32(sourceStream.Length - copledBytes);
+							countToRead = Convert.ToInt32(sourceStream.Length - copiedBytes);
 						}
 					
 					} while (countToRead > 0 && !CancelTriggert);
